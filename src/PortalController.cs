@@ -2,6 +2,8 @@ namespace TalriDor;
 
 internal static class PortalController
 {
-    // Set by the portal picker while it is open and takes the player's input.
+    /// <summary>
+    /// Set while the picker is open and takes input.
+    /// </summary>
     internal static bool CapturesInput { get; set; }
 }

@@ -2,5 +2,7 @@ using UnityEngine;
 
 namespace TalriDor;
 
-// Marks a selectable as an entry of the portal picker.
+/// <summary>
+/// Marks a portal picker entry.
+/// </summary>
 internal class PortalEntryHover : MonoBehaviour;

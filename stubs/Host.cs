@@ -39,7 +39,7 @@ namespace BepInEx
 {
     public class BepInPlugin : Attribute
     {
-        public BepInPlugin(string GUID, string Name, string Version)
+        public BepInPlugin(string guid, string name, string version)
         {
         }
     }
